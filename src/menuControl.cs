@@ -18,7 +18,7 @@ public class menuControl : MonoBehaviour {
 
 		} else if (AdNetworkControl.DefaultAdNetwork == AdNetworkControl.AdNetwork.Admob) {
 			AdmobControl.ShowInsterstitial ();
-
+			AdmobControl.HideBanner ();
 		}
 	}
 	// Update is called once per frame

@@ -4,6 +4,11 @@ using System.Collections;
 public class showStars : MonoBehaviour {
 
 	public GameObject[] Stars;
+
+	// The finish panel starts inactive, so this runs when the panel is switched on.
+	void Start () {
+		StartCoroutine(MyMethod());
+	}
 	
 	/// <summary>
 	/// Needs at least three Stars. They appear at 0.5, 1.1 and 1.8 seconds, and null entries are
