@@ -29,7 +29,7 @@ public class JobTests : Play
 		Do("click Sound");
 		Assert.Equal("sound on", Get<Image>("Sound").sprite.name);
 
-		PlayerPrefs.path = PlayerPrefs.path;
+		PlayerPrefs.path = PlayerPrefs.path; // the next run reads the file anew
 		Program.Open();
 		Assert.True(Get<AudioSource>("Menu").isPlaying);
 		Do("click Level 0");
