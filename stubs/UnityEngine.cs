@@ -222,7 +222,7 @@ namespace UnityEngine
 			float dt = Time.deltaTime;
 			if (useGravity) velocity.y -= 9.81f * dt;
 			velocity = (velocity + force * (dt / mass)) * Math.Max(0, 1 - drag * dt);
-			force = new Vector3(0, 0, 0);
+			force = Vector3.zero;
 			var p = transform.position + velocity * dt;
 			if (p.y < 0)
 			{
@@ -238,8 +238,7 @@ namespace UnityEngine
 		// A pinhole camera with a 60° vertical field of view.
 		public Vector3 WorldToScreenPoint(Vector3 p)
 		{
-			var q = transform.rotation;
-			var v = new Quaternion(-q.x, -q.y, -q.z, q.w) * (p - transform.position);
+			var v = Quaternion.Inverse(transform.rotation) * (p - transform.position);
 			float f = Screen.height / 2f / (float)Math.Tan(30 * Mathf.Deg2Rad);
 			return new Vector3(Screen.width / 2f + f * v.x / v.z, Screen.height / 2f + f * v.y / v.z, v.z);
 		}
@@ -374,6 +373,7 @@ namespace UnityEngine
 		public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
 
 		public static Quaternion identity => new Quaternion(0, 0, 0, 1);
+		public static Quaternion Inverse(Quaternion q) => new Quaternion(-q.x, -q.y, -q.z, q.w);
 
 		static Quaternion Turn(float degrees, float x, float y, float z)
 		{
@@ -392,7 +392,7 @@ namespace UnityEngine
 
 		public static Vector3 operator *(Quaternion q, Vector3 v)
 		{
-			var r = q * new Quaternion(v.x, v.y, v.z, 0) * new Quaternion(-q.x, -q.y, -q.z, q.w);
+			var r = q * new Quaternion(v.x, v.y, v.z, 0) * Inverse(q);
 			return new Vector3(r.x, r.y, r.z);
 		}
 
