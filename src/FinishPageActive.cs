@@ -57,8 +57,9 @@ public class FinishPageActive : MonoBehaviour
         {
             controlPanel[i].SetActive(false);
         }
-        // Skipped on the last slot so index 29 never writes past the array.
-        if (levelCount + 1 < _levelControls.Length)
+        // Skipped on the last slot so index 29 never writes past the array, and when the next level
+        // is already open so its saved stars stay.
+        if (levelCount + 1 < _levelControls.Length && _levelControls[levelCount + 1] == -1)
         {
             _levelControls[levelCount+1] = 0;
         }

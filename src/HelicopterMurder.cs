@@ -62,14 +62,14 @@ public class HelicopterMurder : MonoBehaviour {
                 else {
                     sirenObj.SetActive(false);
                 }
-                if (sirenObj.animation.isPlaying)
+                if (!sirenObj.animation.isPlaying)
                 {
                     sirenObj.animation.Play();
                 }
                 _height.value = 1;
                 isDraw = true;
                 siren1Active = false;
-                if (PlayerPrefsX.GetBool("isSound", false) && !_camera.audio.isPlaying)
+                if (PlayerPrefsX.GetBool("isSound", true) && !_camera.audio.isPlaying)
                 {
                     _camera.audio.Play();
                 }
@@ -101,7 +101,7 @@ public class HelicopterMurder : MonoBehaviour {
                 // frame, and leaving the band re-arms it.
                 if (oran < 0.2f && oran > 0)
                 {
-                    if (PlayerPrefsX.GetBool("isSound", false) && !siren1Active)
+                    if (PlayerPrefsX.GetBool("isSound", true) && !siren1Active)
                     {
                         siren1Active = true;
                         AudioSource.PlayClipAtPoint(sire1, _camera.gameObject.transform.position);
@@ -135,7 +135,7 @@ public class HelicopterMurder : MonoBehaviour {
             GetComponent<game>().isSofar = false;
         }
        // With sound turned off, camera audio is paused whatever branch ran above.
-       if (!PlayerPrefsX.GetBool("isSound", false) && _camera.audio.isPlaying)
+       if (!PlayerPrefsX.GetBool("isSound", true) && _camera.audio.isPlaying)
         {
             _camera.audio.Pause(); 
         }

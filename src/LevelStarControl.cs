@@ -30,7 +30,7 @@ public class LevelStarControl : MonoBehaviour {
 				Stars [i].color = new Color32 (255, 255, 255, 255);
 			} else {
 				levelButton [i].interactable = false;
-				Stars [i].sprite = starsSprite[levelOpen[0]];
+				Stars [i].sprite = starsSprite[0];
 				Stars [i].color = new Color32 (255, 255, 255, 70);
 			}
 		

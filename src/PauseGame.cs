@@ -25,16 +25,12 @@ public class PauseGame : MonoBehaviour {
     }
     void Update () {
 	    
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
-            // GetKey stays true on every frame the key is held. isEscPause lets only the first of
-            // those frames call openPausePanel.
+            // GetKeyDown is true only on the frame the key goes down, so a held key toggles the
+            // pause once and the next press resumes.
             isPause = !isPause;
-            if (!isEscPause)
-            {
-                isEscPause = true;
-                openPausePanel();
-            }
+            openPausePanel();
         }
         // Runs every frame, so the banner follows the panel's visibility.
         if (pauseObj.activeSelf)

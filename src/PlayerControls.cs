@@ -93,7 +93,7 @@ public class PlayerControls : MonoBehaviour {
             }
             else if (_v1 < -.4f)
             {
-                lv.y -= _v1 * Time.deltaTime * 6f;
+                lv.y += _v1 * Time.deltaTime * 6f;
                 transform.position = lv;
             }
             // Forward thrust is along the local z axis and scales with stick speed.

@@ -7,8 +7,8 @@ public class playSound : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	
-		// Music stays paused unless isSound was saved as true. soundPlay needs an AudioSource.
-		if (PlayerPrefsX.GetBool("isSound", false) == true)
+		// Music plays unless isSound was saved as false. soundPlay needs an AudioSource.
+		if (PlayerPrefsX.GetBool("isSound", true) == true)
 		{
 			soundPlay.audio.Play();
 		}

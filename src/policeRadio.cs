@@ -13,7 +13,7 @@ public class policeRadio : MonoBehaviour
 	void Update ()
 	{
 		// Plays only while the stored setting is on; Pause keeps the position for resuming.
-		if(PlayerPrefsX.GetBool("isSound", false))
+		if(PlayerPrefsX.GetBool("isSound", true))
 		{
 			if(!audio.isPlaying)
 				audio.Play();

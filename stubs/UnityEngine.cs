@@ -338,7 +338,8 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		public static bool GetKey(KeyCode key) => Engine.keys.Contains(key);
+		// A key is held for one frame, so it goes down in that frame.
+		public static bool GetKeyDown(KeyCode key) => Engine.keys.Contains(key);
 	}
 
 	public static class Random

@@ -24,6 +24,7 @@ public class JobTests : Play
 	public void SoundButtonFlipsTheSettingAndTheSoundsFollowItInTheNextRun()
 	{
 		Program.Open();
+		Assert.True(Get<AudioSource>("Menu").isPlaying);
 		Do("click Sound");
 		Assert.Equal("sound off", Get<Image>("Sound").sprite.name);
 		Do("click Sound");
@@ -50,6 +51,7 @@ public class JobTests : Play
 		Assert.True(Get<Button>("Level 1").interactable);
 		Assert.False(Get<Button>("Level 2").interactable);
 		Assert.True(Get<Image>("Level 2").color.a < 0.3f);
+		Assert.Equal("0 stars", Get<Image>("Level 2").sprite.name);
 		Do("click Level 2");
 		Assert.Equal("Menu", Application.loadedLevelName);
 		Do("click Level 1");
@@ -69,6 +71,9 @@ public class JobTests : Play
 		Assert.NotEqual(Quaternion.identity, GameObject.Find("main rotor").transform.rotation);
 		Do("release Altitude", "wait 1");
 		Assert.Equal(0.5f, Get<Slider>("Altitude").value);
+		float y = GameObject.Find("helicopter").transform.position.y;
+		Do("slide Speed 0", "stick 0 -1", "wait 1");
+		Assert.True(GameObject.Find("helicopter").transform.position.y < y - 3);
 	}
 
 	[Fact]
@@ -82,6 +87,7 @@ public class JobTests : Play
 		Assert.True(Active("siren") && Active("police car") && !Active("arrow"));
 		Assert.True(Get<Animator>("police car").bools["come"]);
 		Assert.Matches(@"^Target \d+m\.$", GUI.drawn.Last());
+		Assert.True(Get<AudioSource>("camera").isPlaying && Get<AudioSource>("police radio").isPlaying);
 		Do("slide Speed 1", "wait 4");
 		Assert.True(Active("arrow") && !Active("siren"));
 		Assert.Equal(2, Stars);
@@ -105,11 +111,13 @@ public class JobTests : Play
 	[Fact]
 	public void NextLoadsTheFollowingLevel()
 	{
-		Unlock(4);
+		PlayerPrefs.SetString("levelControl", "0,0,0,0,2" + string.Concat(Enumerable.Repeat(",-1", 25)));
 		Program.Open();
 		Do("click Level 3");
 		SuspectAt(0);
-		Do("wait 15.5", "click Next");
+		Do("wait 15.5");
+		Assert.StartsWith("0,0,0,3,2,-1", PlayerPrefs.GetString("levelControl"));
+		Do("click Next");
 		Assert.Equal("level_4", Application.loadedLevelName);
 	}
 
@@ -131,6 +139,9 @@ public class JobTests : Play
 		Assert.EndsWith("StartApp: banner removed\n", output.ToString());
 		Do("key Escape");
 		Assert.True(Active("Pause Panel"));
+		Do("key Escape");
+		Assert.True(!Active("Pause Panel") && Active("helicopterMove"));
+		Do("key Escape");
 		Do("click Restart");
 		Assert.True(Active("helicopterMove"));
 		Do("click Pause", "click Main Menu");
