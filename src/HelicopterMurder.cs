@@ -31,10 +31,10 @@ public class HelicopterMurder : MonoBehaviour {
     {
         // The scene name must have a number after its first underscore. Without one, Parse or the
         // index throws.
-        string[] e = Application.loadedLevelName.Split('_');
-        int _level = int.Parse(e[1]);
-        maxDis = mMaxDis[_level];
-        disRatio = mDisRatio[_level];
+        string[] parts = Application.loadedLevelName.Split('_');
+        int level = int.Parse(parts[1]);
+        maxDis = mMaxDis[level];
+        disRatio = mDisRatio[level];
     }
     void Update () {
         Vector3 p = murderTransform.position;

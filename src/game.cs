@@ -30,9 +30,9 @@ public class game : MonoBehaviour {
 	{
 		// Level name must hold "_" then an index 0..29, or parsing or array lookup throws.
 		string[] splitWord = Application.loadedLevelName.Split('_');
-		int staticGameTime = int.Parse(splitWord[1]);
-		gameTime=mGameTime[staticGameTime];
-		_sofarTime=mSofarTime[staticGameTime];
+		int level = int.Parse(splitWord[1]);
+		gameTime=mGameTime[level];
+		_sofarTime=mSofarTime[level];
 
 		// About half the levels set isAdsWord, which skips the end-of-level ad.
 		int percent=Random.Range(0, 100);
@@ -107,17 +107,17 @@ public class game : MonoBehaviour {
 				// With startTime 120, stars drop at 48s and 24s left, each only once.
 				if(gameRatio<0.2)
 				{
-					if(!isFirstDesc)
+					if(!isSecondDesc)
 					{
-						isFirstDesc=true;
+						isSecondDesc=true;
 						GetComponent<FinishPageActive>().starCount-=1;
 					}
 				}
 				else if(gameRatio<0.4)
 				{
-					if(!isSecondDesc)
+					if(!isFirstDesc)
 					{
-						isSecondDesc=true;
+						isFirstDesc=true;
 						GetComponent<FinishPageActive>().starCount-=1;
 					}
 				}
@@ -174,19 +174,19 @@ public class game : MonoBehaviour {
 
 	public string FormatTime()
 	{
-		string minTime=string.Empty;
+		string formatted=string.Empty;
 		
 		// Pads both parts to two digits.
 		if(min<10)
-			minTime="0"+min.ToString()+":";
+			formatted="0"+min.ToString()+":";
 		else
-			minTime=min.ToString()+":";
+			formatted=min.ToString()+":";
 		
 		if(sec<10)
-			minTime+="0"+sec.ToString();
+			formatted+="0"+sec.ToString();
 		else
-			minTime+=sec.ToString();
+			formatted+=sec.ToString();
 		
-		return minTime;
+		return formatted;
 	}
 }
