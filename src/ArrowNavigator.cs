@@ -12,6 +12,6 @@ public class ArrowNavigator : MonoBehaviour
 			transform.localScale = new Vector3(0.4839446f,0.4839446f,0.3386588f);
 		}
 		else
-			transform.localScale = new Vector3(0,0,0);
+			transform.localScale = Vector3.zero;
 	}
 }

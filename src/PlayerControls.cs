@@ -42,7 +42,7 @@ public class PlayerControls : MonoBehaviour {
     void Start()
     {
         isMove = true;
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep; 
+        Screen.sleepTimeout = SleepTimeout.NeverSleep; 
     }
     void Update()
     {

@@ -8,8 +8,8 @@ public class menuControl : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// -1 keeps the screen from dimming or sleeping while this scene runs.
-		Screen.sleepTimeout = (-1);
+		// Keeps the screen from dimming or sleeping while this scene runs.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		// Only the default ad network is used.
 		if (AdNetworkControl.DefaultAdNetwork == AdNetworkControl.AdNetwork.Startapp) {
 			StartApp.StartAppWrapper.loadAd();

@@ -23,7 +23,7 @@ public class scroolBarControl : MonoBehaviour {
 			isChange=false;
 	}
 
-	public const float DefaultVolumeLevel = 0.5f;
+	public const float CentreValue = 0.5f;
 	public void normaleDondur ()
 	{
 		if(motorSlider.value>0.6f)
@@ -31,6 +31,6 @@ public class scroolBarControl : MonoBehaviour {
 		else if(motorSlider.value<0.4f)
 			motorSlider.value+=0.05f;
 		else 
-			motorSlider.value=0.5f;
+			motorSlider.value=CentreValue;
 	}
 }
