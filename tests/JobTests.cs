@@ -4,7 +4,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// One test for each of the eleven jobs in DESIGN.md.
+// One test for each thing the game does: the menu, the sound setting, level select, flying, the chase,
+// winning and losing, the next level, pause, the exit prompt, the simulation and AdMob's ads.
 public class JobTests : Play
 {
 	[Fact]

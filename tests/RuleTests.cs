@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// The rules that the jobs rest on: the timer, the stars, the hold time, the last level and the
+// The rules that play rests on: the timer, the stars, the hold time, the last level and the
 // Altitude slider's spring.
 public class RuleTests : Play
 {
